@@ -47,6 +47,7 @@ namespace NDZReader
            string html = "<ul>";
            string tp_path=Application.StartupPath+"/tmp/";
           filename_list = Directory.GetFiles(tp_path);
+          Array.Sort(filename_list, StringComparer.OrdinalIgnoreCase);
           cap_count = filename_list.Length;
           if (filename_list == null || filename_list.Length == 0) return "没有章节";
            
