@@ -54,6 +54,7 @@ public class ReaderTests
         Assert.DoesNotContain("下一章", last);
         Assert.Equal(list, form.getPage("about:list.html"));
         Assert.Null(form.getPage("about:cap.html?id=3"));
+        Assert.Null(form.getPage("about:blank"));
     }
 
     [Fact]
