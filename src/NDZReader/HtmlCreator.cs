@@ -108,7 +108,7 @@ namespace NDZReader
            cap = "";
            foreach (string line in p)
            {
-               cap += "<p>" + line + "</p>\n";
+               cap += "<p>" + line.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;") + "</p>\n";
            }
            cap = cap.Replace(" ", "&nbsp;");
            return cap;

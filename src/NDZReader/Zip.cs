@@ -34,6 +34,8 @@ namespace NDZReader
                     {
                         string directoryName = Path.GetDirectoryName(theEntry.Name);
                         string fileName = Path.GetFileName(theEntry.Name);
+                        if (!Path.GetFullPath(unZipDir + theEntry.Name).StartsWith(Path.GetFullPath(unZipDir)))
+                            throw new IOException("压缩文件中的路径不在解压目录内：" + theEntry.Name);
                         if (directoryName.Length > 0)
                         {
                             Directory.CreateDirectory(unZipDir + directoryName);

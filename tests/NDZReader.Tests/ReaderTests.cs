@@ -26,7 +26,7 @@ public class ReaderTests
     {
         string path = Path.Combine(Path.GetTempPath(), name);
         File.WriteAllBytes(path, zip("03 相逢.zip", zip("03 相逢.txt", "终于相逢"),
-            "01 开始.txt", "故事开始", "02 路上.txt", "走 在 路上\r\n第二行"));
+            "01 开始.txt", "故事<b>开始</b>", "02 路上.txt", "走 在 路上\r\n第二行"));
         return path;
     }
 
@@ -44,7 +44,7 @@ public class ReaderTests
         Form1 form = new Form1();
         string list = form.getPage("about:list.html?f=" + makeBook("read.ndz"));
         string first = form.getPage("about:cap.html?id=0");
-        Assert.Contains("<h1>01 开始</h1>", first);
+        Assert.Contains("<h1>01 开始</h1><p>故事&lt;b&gt;开始&lt;/b&gt;</p>", first);
         Assert.Contains("cap.html?id=1'>下一章", first);
         Assert.DoesNotContain("上一章", first);
         Assert.Contains("<p>走&nbsp;在&nbsp;路上</p>\n<p>第二行</p>", form.getPage("about:cap.html?id=1"));
@@ -87,5 +87,10 @@ public class ReaderTests
         File.WriteAllText(notZip, "这不是压缩包");
         Assert.False(Zip.UnZipFile(notZip, dir, out err));
         Assert.NotEqual("", err);
+        string slip = Path.Combine(Path.GetTempPath(), "slip.ndz");
+        File.WriteAllBytes(slip, zip("../escaped.txt", "目录外"));
+        File.Delete(Path.Combine(Path.GetTempPath(), "escaped.txt"));
+        Assert.False(Zip.UnZipFile(slip, dir, out err));
+        Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "escaped.txt")));
     }
 }
