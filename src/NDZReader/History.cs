@@ -13,8 +13,7 @@ namespace NDZReader
             if (File.Exists(save_file)){
                 string tmp=File.ReadAllText(save_file);
                 if (tmp != null) {
-                    string[] p = null;
-                    p =  tmp.Split('$');
+                    string[] p = tmp.Split('$');
                     h_arr = new ArrayList(p);
                 }
             }
