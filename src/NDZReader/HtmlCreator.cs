@@ -16,8 +16,8 @@ namespace NDZReader
         }
        public void initBook(string bookfile){
            this.bookfile = bookfile;
-           TMP_DIR = Application.StartupPath + "/" + "tmp/";
-           TMP_DIR2 = Application.StartupPath + "/" + "tmp2/";
+           TMP_DIR = Application.StartupPath + "/tmp/";
+           TMP_DIR2 = Application.StartupPath + "/tmp2/";
            CreateClearDir(TMP_DIR);
            CreateClearDir(TMP_DIR2);
            //删除文件，创建temp目录
@@ -35,7 +35,6 @@ namespace NDZReader
            History h = new History();
            for (int i = 0; i < h.Count(); i++)
            {
-               FileInfo fi = new FileInfo(h.getHistory(i));
                string fn=h.getHistory(i); 
                html += "<li><a href='list.html?f=" + h.getHistory(i) + "'>" + fn + "</a>";
            }
